@@ -111,12 +111,11 @@ public class GameLogic_script : MonoBehaviour
         if (startGame == test)
         {
             if (cameraPositionVR == null) cameraPositionVR = GameObject.FindWithTag("VRCamera").camera;
-            // The VR camera wins when both are active, since the AR check below overrides it.
+            // When both are set and active, the AR check below overrides the VR camera.
             if (cameraPositionVR.active == test)
                 cameraPosition = cameraPositionVR;
             else if (cameraPositionAR == null) cameraPositionAR = GameObject.FindWithTag("ARCamera").camera;
-            // If the VR camera was active and cameraPositionAR is still null, this line throws.
-            if (cameraPositionAR.active == test)
+            if (cameraPositionAR != null && cameraPositionAR.active == test)
                 cameraPosition = cameraPositionAR;
             if (lifeLine < 0)
             {

@@ -305,7 +305,7 @@ public class gameLogic : MonoBehaviour
 			}
 						
 			//on end game check that all lamps are switched on
-			if(lamp04GenderSwitchON == true && lamp05GenderSwitchON == true && lamp06GenderSwitchON == true && lamp07GenderSwitchON == true &&
+			if(win == false && lamp04GenderSwitchON == true && lamp05GenderSwitchON == true && lamp06GenderSwitchON == true && lamp07GenderSwitchON == true &&
 			lamp08PolaritySwitchON == true && lamp09PolaritySwitchON == true && lamp10PolaritySwitchON == true && lamp11PolaritySwitchON == true && lamp12PolaritySwitchON == true && lamp13PolaritySwitchON == true &&
 			lamp14RhythmSwitchON == true && lamp15RhythmSwitchON == true && lamp16RhythmSwitchON == true && lamp17RhythmSwitchON == true)
 			{

@@ -71,10 +71,11 @@ public class JobTests
 		Assert.Equal("Vuforia-2-AboutScreen", Host.LevelsLoaded.Last());
 	}
 
-	[Theory, InlineData("Shine"), InlineData("AWE")]
-	public void FailAndRestartALevel(string level)
+	[Theory, InlineData("Shine", false), InlineData("AWE", false), InlineData("AWE", true)]
+	public void FailAndRestartALevel(string level, bool noArCameraInInspector)
 	{
 		Player.Start(level, false);
+		if (noArCameraInInspector) Find("game logic").GetComponent<GameLogic_script>().cameraPositionAR = null;
 		for (int i = 0; i < 7; i++) Player.Shoot("wire1");
 		Assert.Equal(-1, Lives(level));
 		Assert.Equal("end", Host.Sounds.Last());
