@@ -11,7 +11,7 @@ public class FruitcollisionDetection : MonoBehaviour
     public Camera game;
     public string scriptname;
     public int lifeLine = 0;
-    public  float		delay = (float)5;	// Delay in seconds 	
+    public  float		delay = 5;	// Delay in seconds 	
 
     // Use this for initialization
     void Start()

@@ -49,7 +49,6 @@ public class GameLogic_script : MonoBehaviour
     /// </summary>
     void OnGUI()
     {
-        bool test = true;
         GUI.skin = customSkin;
         homeButton = GUI.skin.GetStyle("home");
         restartButton = GUI.skin.GetStyle("restart");
@@ -61,7 +60,7 @@ public class GameLogic_script : MonoBehaviour
         int lifeImageWidth = Screen.height / 10;
         // With a 1080 px screen the life icons are 108 px wide, and sit 27 px down from the top.
         int lifeImageHeight = lifeImageWidth / 4;
-        if (startGame == test)
+        if (startGame == true)
         {
             GUI.DrawTexture(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 50, 100, 100), TargetImage, ScaleMode.ScaleToFit, true, 0);
             // One icon per remaining life; none are drawn once lifeLine drops to zero or below.
@@ -83,7 +82,7 @@ public class GameLogic_script : MonoBehaviour
             }
         }
         // Win and fail set startGame false, which stops Update and hides the shoot button.
-        if (passLevel == test)
+        if (passLevel == true)
         {
             startGame = false;
             if (GUI.Button(new Rect(Screen.width / 2 - buttonWidth, Screen.height / 2 - buttonWidth, buttonWidth * 2, buttonWidth * 2), string.Empty, homeButton))
@@ -92,7 +91,7 @@ public class GameLogic_script : MonoBehaviour
                 Application.LoadLevel("Vuforia-2-AboutScreen");
             }
         }
-        if (failLevel == test)
+        if (failLevel == true)
         {
             startGame = false;
             if (GUI.Button(new Rect(Screen.width / 2 - buttonWidth / 2, Screen.height / 2 - buttonWidth / 2, buttonWidth, buttonWidth), string.Empty, restartButton))
@@ -107,15 +106,14 @@ public class GameLogic_script : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        bool test = true;
-        if (startGame == test)
+        if (startGame == true)
         {
             if (cameraPositionVR == null) cameraPositionVR = GameObject.FindWithTag("VRCamera").camera;
             // When both are set and active, the AR check below overrides the VR camera.
-            if (cameraPositionVR.active == test)
+            if (cameraPositionVR.active == true)
                 cameraPosition = cameraPositionVR;
             else if (cameraPositionAR == null) cameraPositionAR = GameObject.FindWithTag("ARCamera").camera;
-            if (cameraPositionAR != null && cameraPositionAR.active == test)
+            if (cameraPositionAR != null && cameraPositionAR.active == true)
                 cameraPosition = cameraPositionAR;
             if (lifeLine < 0)
             {
@@ -126,7 +124,7 @@ public class GameLogic_script : MonoBehaviour
             // The health object must carry healthCounter; its allBulbsActive flag decides the win.
             healthCounter count = (healthCounter)health.GetComponent(typeof(healthCounter));
             passLevel = count.allBulbsActive;
-            if (passLevel == test)
+            if (passLevel == true)
             {
                 // Plays once, since the next GUI pass sets startGame false and Update stops
                 // checking.

@@ -20,11 +20,9 @@ public class healthCounter : MonoBehaviour {
 	/// until the scene reloads.
 	/// </summary>
 	public virtual void Update () {
-		bool ci = true;
-
 		// Shine_Level and AWE_Level are checked independently; if both are set, whichever bulb set
 		// is fully lit first sets the flag.
-		if(Shine_Level == ci)
+		if(Shine_Level == true)
 		{
 			// Indexes 0 to 47 are read directly, so the bulbs array needs at least 48 entries,
 			// each with a healthDan component, or this throws every frame. Entries past 47 are
@@ -84,16 +82,16 @@ public class healthCounter : MonoBehaviour {
 
 			// Every one of the 48 bulbs must be lit in the same frame check; a single unlit bulb
 			// leaves allBulbsActive unchanged.
-			if(bulb1.ActivateBulb		== ci&&	bulb2.ActivateBulb 		== ci&&	bulb3.ActivateBulb		== ci&&	bulb4.ActivateBulb	== ci&&	bulb5.ActivateBulb	== ci&&	bulb6.ActivateBulb 	== ci&&	bulb7.ActivateBulb	== ci&&	
-			   bulb8.ActivateBulb	== ci&&	bulb9.ActivateBulb 		== ci&&	bulb10.ActivateBulb		== ci&&	bulb11.ActivateBulb	== ci&& bulb12.ActivateBulb ==ci&&	bulb13.ActivateBulb 	== ci&&	bulb14.ActivateBulb		== ci&&	
-			   bulb15.ActivateBulb	== ci&&	bulb16.ActivateBulb		== ci&&	bulb17.ActivateBulb 	== ci&&	bulb18.ActivateBulb	== ci&&	bulb19.ActivateBulb	==	ci&&	bulb20.ActivateBulb	== ci&&	
-			   bulb21.ActivateBulb	== ci&& bulb22.ActivateBulb	== ci&&	bulb23.ActivateBulb	 	== ci&&	bulb24.ActivateBulb	== ci&&	bulb25.ActivateBulb	== ci&&	bulb26.ActivateBulb == ci&&	bulb27.ActivateBulb == ci&&	
-			   bulb28.ActivateBulb	== ci&&	bulb29.ActivateBulb		== ci&&	bulb30.ActivateBulb 	== ci&&	bulb31.ActivateBulb	== ci&&	bulb32.ActivateBulb	==	ci&&	bulb33.ActivateBulb	== ci&&	
-			   bulb34.ActivateBulb	== ci&&	bulb35.ActivateBulb == ci&& bulb36.ActivateBulb		== ci&&	bulb37.ActivateBulb	== ci&&	bulb38.ActivateBulb	== ci&&	bulb39.ActivateBulb	== ci&&	
-			   bulb40.ActivateBulb	== ci&&	bulb41.ActivateBulb	== ci&& bulb42.ActivateBulb		== ci&& bulb43.ActivateBulb == ci&&	bulb44.ActivateBulb== ci&&	bulb45.ActivateBulb == ci&& 
-			   bulb46.ActivateBulb	== ci&& bulb47.ActivateBulb == ci&& bulb48.ActivateBulb == ci) 	allBulbsActive = true;
+			if(bulb1.ActivateBulb		== true&&	bulb2.ActivateBulb 		== true&&	bulb3.ActivateBulb		== true&&	bulb4.ActivateBulb	== true&&	bulb5.ActivateBulb	== true&&	bulb6.ActivateBulb 	== true&&	bulb7.ActivateBulb	== true&&	
+			   bulb8.ActivateBulb	== true&&	bulb9.ActivateBulb 		== true&&	bulb10.ActivateBulb		== true&&	bulb11.ActivateBulb	== true&& bulb12.ActivateBulb ==true&&	bulb13.ActivateBulb 	== true&&	bulb14.ActivateBulb		== true&&	
+			   bulb15.ActivateBulb	== true&&	bulb16.ActivateBulb		== true&&	bulb17.ActivateBulb 	== true&&	bulb18.ActivateBulb	== true&&	bulb19.ActivateBulb	==	true&&	bulb20.ActivateBulb	== true&&	
+			   bulb21.ActivateBulb	== true&& bulb22.ActivateBulb	== true&&	bulb23.ActivateBulb	 	== true&&	bulb24.ActivateBulb	== true&&	bulb25.ActivateBulb	== true&&	bulb26.ActivateBulb == true&&	bulb27.ActivateBulb == true&&	
+			   bulb28.ActivateBulb	== true&&	bulb29.ActivateBulb		== true&&	bulb30.ActivateBulb 	== true&&	bulb31.ActivateBulb	== true&&	bulb32.ActivateBulb	==	true&&	bulb33.ActivateBulb	== true&&	
+			   bulb34.ActivateBulb	== true&&	bulb35.ActivateBulb == true&& bulb36.ActivateBulb		== true&&	bulb37.ActivateBulb	== true&&	bulb38.ActivateBulb	== true&&	bulb39.ActivateBulb	== true&&	
+			   bulb40.ActivateBulb	== true&&	bulb41.ActivateBulb	== true&& bulb42.ActivateBulb		== true&& bulb43.ActivateBulb == true&&	bulb44.ActivateBulb== true&&	bulb45.ActivateBulb == true&& 
+			   bulb46.ActivateBulb	== true&& bulb47.ActivateBulb == true&& bulb48.ActivateBulb == true) 	allBulbsActive = true;
 		}
-		if(AWE_Level == ci)
+		if(AWE_Level == true)
 		{
 			// Indexes 0 to 13 are read directly, so bulb_AWE needs at least 14 entries, each
 			// carrying healthDan; extra entries are never checked.
@@ -116,20 +114,20 @@ public class healthCounter : MonoBehaviour {
 			healthDan bulb14 = (healthDan)bulb_AWE[13].GetComponent(typeof(healthDan));
 
 			// All 14 bulbs must be lit; with 13 lit the flag keeps its previous value.
-			if(bulb1.ActivateBulb		== ci	&&	
-			   bulb2.ActivateBulb 		== ci	&&	
-			   bulb3.ActivateBulb		== ci	&&	
-			   bulb4.ActivateBulb		== ci	&&	
-			   bulb5.ActivateBulb		== ci	&&
-			   bulb6.ActivateBulb 		== ci	&&	
-			   bulb7.ActivateBulb		== ci	&&
-			   bulb8.ActivateBulb		== ci	&&	
-			   bulb9.ActivateBulb 		== ci	&&	
-			   bulb10.ActivateBulb		== ci	&&
-			   bulb11.ActivateBulb		== ci	&& 
-			   bulb12.ActivateBulb ==ci	&&	
-			   bulb13.ActivateBulb 		== ci	&&	
-			   bulb14.ActivateBulb		== ci)	allBulbsActive = true;
+			if(bulb1.ActivateBulb		== true	&&	
+			   bulb2.ActivateBulb 		== true	&&	
+			   bulb3.ActivateBulb		== true	&&	
+			   bulb4.ActivateBulb		== true	&&	
+			   bulb5.ActivateBulb		== true	&&
+			   bulb6.ActivateBulb 		== true	&&	
+			   bulb7.ActivateBulb		== true	&&
+			   bulb8.ActivateBulb		== true	&&	
+			   bulb9.ActivateBulb 		== true	&&	
+			   bulb10.ActivateBulb		== true	&&
+			   bulb11.ActivateBulb		== true	&& 
+			   bulb12.ActivateBulb ==true	&&	
+			   bulb13.ActivateBulb 		== true	&&	
+			   bulb14.ActivateBulb		== true)	allBulbsActive = true;
 
 		}
 	}

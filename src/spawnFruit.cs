@@ -45,8 +45,6 @@ public class spawnFruit : MonoBehaviour {
 	/// "home", "restart" and "shoot" and a "music" object must exist in the scene.
 	/// </summary>
 	public virtual void OnGUI () {
-		bool ab = true;
-
 		GUI.skin = customSkin;
 		homeButton = GUI.skin.GetStyle("home");
 		restartButton = GUI.skin.GetStyle("restart");
@@ -61,9 +59,9 @@ public class spawnFruit : MonoBehaviour {
 			buttonMusic.audio.Play();
 			Application.LoadLevel("Vuforia-2-AboutScreen");
 		}
-		if(startGame == ab)
+		if(startGame == true)
 		{
-			GUI.DrawTexture(new Rect(Screen.width/2 - 50, Screen.height/2 - 50, 100, 100), TargetImage, ScaleMode.ScaleToFit, ab, 0);
+			GUI.DrawTexture(new Rect(Screen.width/2 - 50, Screen.height/2 - 50, 100, 100), TargetImage, ScaleMode.ScaleToFit, true, 0);
 			// One icon is drawn per remaining life, so the row shrinks as lifeLine falls;
 			// lifeImage needs at least one entry.
 			for(int s=0; s<lifeLine;s++)
@@ -94,7 +92,7 @@ public class spawnFruit : MonoBehaviour {
 
 		// Once passed or failed, startGame turns false, which hides the throw button and stops
 		// Update from rechecking.
-		if(passLevel == ab)
+		if(passLevel == true)
 		{
 			startGame = false;
 			if(GUI.Button(new Rect(Screen.width/2 - size, Screen.height/2 - size, size *  2, size * 2), "", homeButton))
@@ -104,7 +102,7 @@ public class spawnFruit : MonoBehaviour {
 			}
 
 		}
-		if(failLevel == ab)
+		if(failLevel == true)
 		{
 			startGame = false;
 			if(GUI.Button(new Rect(Screen.width/2 - size / 2, Screen.height/2 - size / 2, size, size), "", restartButton))
@@ -120,9 +118,7 @@ public class spawnFruit : MonoBehaviour {
 	/// sounds play for the frame that sets them.
 	/// </summary>
 	public virtual void Update () {
-		bool ac = true;
-
-		if(startGame == ac)
+		if(startGame == true)
 		{
 			if(lifeLine < 0)
 			{
@@ -133,7 +129,7 @@ public class spawnFruit : MonoBehaviour {
 			// null and the read throws.
 			healthCounter counter = (healthCounter)health.GetComponent(typeof(healthCounter));
 			passLevel = counter.allBulbsActive;
-			if(passLevel == ac)
+			if(passLevel == true)
 			{
 				AudioSource.PlayClipAtPoint(winningMessage, transform.position);
 				AudioSource.PlayClipAtPoint(winningSound, transform.position);
