@@ -59,13 +59,13 @@ public class GameLogic_script : MonoBehaviour
         buttonMusic = GameObject.Find("music");
         int lifeImageWidth = Screen.height / 10;
         // With a 1080 px screen the life icons are 108 px wide, and sit 27 px down from the top.
-        int lifeImageHeight = lifeImageWidth / 4;
+        int lifeImageTop = lifeImageWidth / 4;
         if (startGame == true)
         {
             GUI.DrawTexture(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 50, 100, 100), TargetImage, ScaleMode.ScaleToFit, true, 0);
             // One icon per remaining life; none are drawn once lifeLine drops to zero or below.
             for (int i = 0; i < lifeLine; i++)
-                GUI.DrawTexture(new Rect(lifeImageWidth * i, lifeImageHeight, lifeImageWidth, lifeImageWidth), lifeImage[0]);
+                GUI.DrawTexture(new Rect(lifeImageWidth * i, lifeImageTop, lifeImageWidth, lifeImageWidth), lifeImage[0]);
             // Throwing is allowed while lifeLine is 0; the game only fails once it goes negative.
             if (lifeLine >= 0 && GUI.Button(new Rect(Screen.width - buttonWidth * 1.5f, Screen.height - buttonWidth * 1.5f, buttonWidth * 1.5f, buttonWidth * 1.5f), string.Empty, shootButton))
             {

@@ -22,8 +22,8 @@ public class gameLogic : MonoBehaviour
 		public	Material	materialRhythm01;
 		
 		public	GUISkin 	customSkin;
-		private GUIStyle 	style;
-		private GUIStyle 	style01;
+		private GUIStyle 	homeButton;
+		private GUIStyle 	playButton;
 		
 		/// <summary>
 		/// Starts at three. A body hit that brings it below zero resets the game.
@@ -112,16 +112,16 @@ public class gameLogic : MonoBehaviour
 		// The skin and styles are fetched again on every GUI call, so customSkin must provide the
 		// "home" and "play" styles.
 		GUI.skin 		= customSkin;
-		style			= GUI.skin.GetStyle("home");
-		style01			= GUI.skin.GetStyle("play");
+		homeButton			= GUI.skin.GetStyle("home");
+		playButton			= GUI.skin.GetStyle("play");
 		
 		// One fifth of the screen height sets the button size, so the buttons scale with the
 		// device. On a 1080-pixel-high screen this gives 216, a 216 by 216 home button and a 432
 		// by 432 win button.
-		int height 		= Screen.height / 5;
+		int buttonSize 		= Screen.height / 5;
 		
 		//normal button
-		if(GUI.Button(new Rect(10, 10, height, height), "", style))
+		if(GUI.Button(new Rect(10, 10, buttonSize, buttonSize), "", homeButton))
 		{
 			// The button sound comes from a scene object named "music", which must have an
 			// AudioSource.
@@ -138,9 +138,9 @@ public class gameLogic : MonoBehaviour
 		//win buttons
 		if(win == true)
 		{
-			// The button starts height pixels above the bottom edge and is 2 times height tall, so
-			// only its upper half is on screen. It is centred horizontally.
-			if(GUI.Button(new Rect(Screen.width/2 - height, Screen.height - (height), height*2, height*2), "", style01))
+			// The button starts buttonSize pixels above the bottom edge and is 2 times buttonSize
+			// tall, so only its upper half is on screen. It is centred horizontally.
+			if(GUI.Button(new Rect(Screen.width/2 - buttonSize, Screen.height - (buttonSize), buttonSize*2, buttonSize*2), "", playButton))
 			{
 				buttonMusic 	= GameObject.Find("music");
 				buttonMusic.audio.Play();
