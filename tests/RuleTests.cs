@@ -1,4 +1,4 @@
-// The rules and branches that the jobs rest on, where a fault would really show.
+// The rules and branches that play rests on, where a fault would really show.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -10,7 +10,7 @@ public class RuleTests
 	{
 		Player.Start(level, false);
 		for (int i = 0; i < 6; i++) Player.Shoot("wire1");
-		Assert.Equal(0, JobTests.Lives(level));
+		Assert.Equal(0, PlayTests.Lives(level));
 		Assert.Null(Player.Shoot("wire2"));
 		Assert.Equal("no shoot button on the screen", Player.Shoot("wire2"));
 	}
@@ -19,12 +19,12 @@ public class RuleTests
 	public void OneUnlitBulbIsNoWin(string level)
 	{
 		Player.Start(level, false);
-		string[] bulbs = JobTests.Bulbs(level);
+		string[] bulbs = PlayTests.Bulbs(level);
 		foreach (string bulb in bulbs.Take(bulbs.Length - 1)) Player.Shoot(bulb);
 		Player.Wait(1);
-		Assert.False(JobTests.Find("health").GetComponent<healthCounter>().allBulbsActive);
+		Assert.False(PlayTests.Find("health").GetComponent<healthCounter>().allBulbsActive);
 		Assert.DoesNotContain("winning message", Host.Sounds);
-		Assert.True(JobTests.OnScreen("shoot"));
+		Assert.True(PlayTests.OnScreen("shoot"));
 	}
 
 	[Fact]
@@ -32,6 +32,6 @@ public class RuleTests
 	{
 		Player.Start("AWE", true);
 		Player.Click("shoot");
-		Assert.Equal(JobTests.Find("AR camera").transform.position, GameObject.FindWithTag("fruit").transform.position);
+		Assert.Equal(PlayTests.Find("AR camera").transform.position, GameObject.FindWithTag("fruit").transform.position);
 	}
 }

@@ -1,4 +1,4 @@
-// One short test a job of the game (shared/jobs.md), on the levels as the example builds them,
+// One short test for each thing the player does, on the levels as the example builds them,
 // played as a player would: shoot, touch, click, key, wait.
 using System.Linq;
 using System.Reflection;
@@ -7,7 +7,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class PlayTests
 {
 	internal static GameObject Find(string name) { return GameObject.Find(name); }
 	internal static bool OnScreen(string style) { return Host.Drawn.Any(d => d.style == style); }
